@@ -1,0 +1,180 @@
+using System;
+using System.IO;
+using System.IO.Compression;
+using System.Reflection;
+using System.Runtime.InteropServices;
+using System.ServiceProcess;
+using System.Threading;
+using System.Threading.Tasks;
+using Microsoft.Win32;
+
+namespace SyreToClientService
+{
+    public class SyreToClientServiceHost : ServiceBase
+    {
+        public static bool DontSaveStop;
+        private readonly SyreToOdataCaller _pingerCaller = new SyreToOdataCaller();
+        private readonly SyreToOdataCaller _statusCaller = new SyreToOdataCaller();
+
+        private string _userName = "";
+
+        public SyreToClientServiceHost()
+        {
+            AppDomain.CurrentDomain.AssemblyResolve += (sender, args) =>
+            {
+                var assemblyName = "SyreToClientService.lib_merge." + new AssemblyName(args.Name).Name + ".dll.compressed";
+
+                Stream resourceStream = Assembly.GetExecutingAssembly().GetManifestResourceStream(assemblyName);
+                if (resourceStream == null)
+                    return null;
+
+                var data = new byte[resourceStream.Length];
+                resourceStream.Read(data, 0, data.Length);
+
+                data = GetAssemblyByName(assemblyName);
+                return Assembly.Load(data);
+            };
+
+            ServiceName = "SyreToClientService";
+            CanHandleSessionChangeEvent = true;
+            CanPauseAndContinue = true;
+            AutoLog = true;
+            CanHandlePowerEvent = true;
+            CanShutdown = true;
+
+            SystemEvents.SessionEnded += SystemEvents_SessionEnded;
+        }
+
+        #region user_catch
+
+        public enum WtsInfoClass
+        {
+            WTSInitialProgram,
+            WTSApplicationName,
+            WTSWorkingDirectory,
+            WTSOEMId,
+            WTSSessionId,
+            WTSUserName,
+            WTSWinStationName,
+            WTSDomainName,
+            WTSConnectState,
+            WTSClientBuildNumber,
+            WTSClientName,
+            WTSClientDirectory,
+            WTSClientProductId,
+            WTSClientHardwareId,
+            WTSClientAddress,
+            WTSClientDisplay,
+            WTSClientProtocolType,
+            WTSIdleTime,
+            WTSLogonTime,
+            WTSIncomingBytes,
+            WTSOutgoingBytes,
+            WTSIncomingFrames,
+            WTSOutgoingFrames,
+            WTSClientInfo,
+            WTSSessionInfo
+        }
+
+        [DllImport("Wtsapi32.dll", EntryPoint = "WTSQuerySessionInformation")]
+        private static extern bool WTSQuerySessionInformation(IntPtr hServer, int sessionId, WtsInfoClass wtsInfoClass, out IntPtr ppBuffer, out int pBytesReturned);
+
+        [DllImport("Wtsapi32.dll", EntryPoint = "WTSFreeMemory")]
+        private static extern void WTSFreeMemory(IntPtr pointer);
+
+        #endregion user_catch
+
+        private void SystemEvents_SessionEnded(object sender, SessionEndedEventArgs e)
+        {
+            short eventType = -2;
+            if (e.Reason == SessionEndReasons.Logoff)
+                eventType = 6;
+            _statusCaller.SendWorkStationEvent(System.Windows.Forms.SystemInformation.ComputerName, _userName, eventType);
+        }
+
+        public static byte[] GetAssemblyByName(string name)
+        {
+            var sharedAssemblyStream = Assembly.GetExecutingAssembly().GetManifestResourceStream(name);
+            if (sharedAssemblyStream == null)
+                return null;
+            var sharedAssemblyBuffer = new byte[sharedAssemblyStream.Length];
+            sharedAssemblyStream.Read(sharedAssemblyBuffer, 0, sharedAssemblyBuffer.Length);
+            sharedAssemblyBuffer = Compress.Compressor.ConvertBytes(sharedAssemblyBuffer, CompressionMode.Decompress);
+
+            return sharedAssemblyBuffer;
+        }
+
+        public static void Main()
+        {
+            Run(new SyreToClientServiceHost());
+        }
+
+        protected override void OnStart(string[] args)
+        {
+            ServiceSettings.Init();
+
+            bool send = true;
+            if (args.Length > 0 && args[0] == "no_startup_log")
+                send = false;
+
+            if (send)
+                _statusCaller.SendWorkStationEvent(System.Windows.Forms.SystemInformation.ComputerName, Environment.UserName, -1);
+
+            new WebServer();
+            
+            Task.Factory.StartNew(() =>
+            {
+                while (true)
+                {
+                    try { _pingerCaller.PingWorkStationEvent(); Thread.Sleep(30000); }
+                    catch { }
+                }
+            }, TaskCreationOptions.LongRunning);
+        }
+
+        protected override void OnStop()
+        {
+            if (DontSaveStop)
+                return;
+
+            RequestAdditionalTime(50000);
+            _statusCaller.SendWorkStationEvent(System.Windows.Forms.SystemInformation.ComputerName, Environment.UserName, -2);
+        }
+
+
+        protected override void OnSessionChange(SessionChangeDescription changeDescription)
+        {
+            _userName = GetUsernameBySessionId(changeDescription.SessionId, false);
+            _statusCaller.SendWorkStationEvent(System.Windows.Forms.SystemInformation.ComputerName, _userName, (short)changeDescription.Reason);
+            base.OnSessionChange(changeDescription);
+        }
+
+        public static string GetUsernameBySessionId(int sessionId, bool prependDomain)
+        {
+            const string Default = "SYSTEM";
+            IntPtr bufferPointer;
+            int bytesReturned;
+
+            var userName = Default;
+
+            if (!WTSQuerySessionInformation(IntPtr.Zero, sessionId, WtsInfoClass.WTSUserName, out bufferPointer, out bytesReturned))
+                return userName;
+            
+            if (bytesReturned > 1)
+            {
+                userName = Marshal.PtrToStringAnsi(bufferPointer);
+                WTSFreeMemory(bufferPointer);
+
+                if (prependDomain &&
+                    WTSQuerySessionInformation(IntPtr.Zero, sessionId, WtsInfoClass.WTSDomainName, out bufferPointer, out bytesReturned) &&
+                    bytesReturned > 1)
+                {
+                    userName = Marshal.PtrToStringAnsi(bufferPointer) + "\\" + userName;
+                    WTSFreeMemory(bufferPointer);
+                }
+
+            }
+            return userName;
+        }
+    }
+}
