@@ -23,7 +23,7 @@ namespace SyreToClientService
 
         static ServiceSettings()
         {
-            ConfigFileName = Path.Combine(Application.StartupPath, "tech_config.xml");
+            ConfigFileName = Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "tech_config.xml");
             bool isTechnicalErr = true;
             if (File.Exists(ConfigFileName))
             {
