@@ -137,7 +137,7 @@ namespace SyreToClientService
             if (DontSaveStop)
                 return;
 
-            RequestAdditionalTime(50000);
+            try { RequestAdditionalTime(50000); } catch (NotImplementedException) { }
             _statusCaller.SendWorkStationEvent(System.Windows.Forms.SystemInformation.ComputerName, Environment.UserName, -2);
         }
 
