@@ -1,3 +1,4 @@
+using System;
 using Newtonsoft.Json;
 using SyreToClientService;
 using Xunit;
@@ -30,6 +31,29 @@ namespace SyreTo.Tests
             new OdataListener().Dispose();
 
             Assert.False(new SyreToOdataCaller().SendWorkStationEvent("WS-1", "ivanov", -1));
+        }
+
+        [Fact]
+        public void GetUserPassByLoginAsksForThisUsersPasswordOnlyUnderADomainAccount()
+        {
+            using (var odata = new OdataListener { Answer = "{\"value\":\"secret\"}" })
+            {
+                try
+                {
+                    Environment.SetEnvironmentVariable("USERDOMAIN", "CORP-" + Environment.MachineName);
+                    Assert.Equal("secret", new SyreToOdataCaller().GetUserPassByLogin(odata.Url));
+                    Assert.Equal("/odata/Users/SyreTo.Functions.GetUserPassByLogin(pUserName='" + Uri.EscapeDataString(Environment.UserName) + "') ",
+                        odata.Requests.Take());
+
+                    Environment.SetEnvironmentVariable("USERDOMAIN", null);
+                    Assert.Equal("", new SyreToOdataCaller().GetUserPassByLogin(odata.Url));
+                    Assert.Empty(odata.Requests);
+                }
+                finally
+                {
+                    Environment.SetEnvironmentVariable("USERDOMAIN", null);
+                }
+            }
         }
     }
 }
