@@ -54,7 +54,7 @@ namespace SyreToClientService
                                 switch (request.Command)
                                 {
                                     case "GetUserPassByLogin":
-                                        result_data = caller.GetUserPassByLogin((string)request.Parameters[0]);
+                                        result_data = caller.GetUserPassByLogin(ServiceSettings.OdataUrl);
                                         break;
                                     case "UpdateOdataUrl":
                                         try

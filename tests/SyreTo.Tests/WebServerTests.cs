@@ -44,6 +44,24 @@ namespace SyreTo.Tests
         }
 
         [Fact]
+        public void GetUserPassByLoginAsksOnlyTheConfiguredServer()
+        {
+            using (var odata = new OdataListener { Answer = "{\"value\":\"secret\"}" })
+            {
+                try
+                {
+                    Environment.SetEnvironmentVariable("USERDOMAIN", "CORP-" + Environment.MachineName);
+                    Assert.Equal("secret", Post("{\"Command\":\"GetUserPassByLogin\",\"Parameters\":[\"http://127.0.0.1:1/odata\"]}"));
+                    Assert.StartsWith("/odata/Users/SyreTo.Functions.GetUserPassByLogin", odata.Requests.Take());
+                }
+                finally
+                {
+                    Environment.SetEnvironmentVariable("USERDOMAIN", null);
+                }
+            }
+        }
+
+        [Fact]
         public void OtherRequestsGetTheirErrorAnswers()
         {
             using (new OdataListener())
