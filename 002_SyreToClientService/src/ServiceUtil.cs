@@ -17,8 +17,9 @@ namespace SyreToClientService
                     service.Start();
                 service.WaitForStatus(ServiceControllerStatus.Running, timeout);
             }
-            catch
+            finally
             {
+                service.Dispose();
             }
         }
 
@@ -34,6 +35,10 @@ namespace SyreToClientService
             }
             catch
             {
+            }
+            finally
+            {
+                service.Dispose();
             }
         }
     }
