@@ -166,14 +166,16 @@ namespace SyreToClientService
                 WTSFreeMemory(bufferPointer);
 
                 if (prependDomain &&
-                    WTSQuerySessionInformation(IntPtr.Zero, sessionId, WtsInfoClass.WTSDomainName, out bufferPointer, out bytesReturned) &&
-                    bytesReturned > 1)
+                    WTSQuerySessionInformation(IntPtr.Zero, sessionId, WtsInfoClass.WTSDomainName, out bufferPointer, out bytesReturned))
                 {
-                    userName = Marshal.PtrToStringAnsi(bufferPointer) + "\\" + userName;
+                    if (bytesReturned > 1)
+                        userName = Marshal.PtrToStringAnsi(bufferPointer) + "\\" + userName;
                     WTSFreeMemory(bufferPointer);
                 }
 
             }
+            else
+                WTSFreeMemory(bufferPointer);
             return userName;
         }
     }
