@@ -13,6 +13,7 @@ namespace SyreToClientService
     public class WebServer
     {
         private readonly TcpListener _listener = new TcpListener(IPAddress.Loopback, 1921);
+        private readonly SyreToOdataCaller _caller = new SyreToOdataCaller();
 
         public WebServer()
         {
@@ -50,11 +51,10 @@ namespace SyreToClientService
                             {
                                 SimpleRequest request = JsonConvert.DeserializeObject<SimpleRequest>(Encoding.UTF8.GetString(data));
                                 string result_data;
-                                var caller = new SyreToOdataCaller();
                                 switch (request.Command)
                                 {
                                     case "GetUserPassByLogin":
-                                        result_data = caller.GetUserPassByLogin(ServiceSettings.OdataUrl);
+                                        result_data = _caller.GetUserPassByLogin(ServiceSettings.OdataUrl);
                                         break;
                                     case "UpdateOdataUrl":
                                         try
