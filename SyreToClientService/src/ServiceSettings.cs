@@ -24,7 +24,7 @@ namespace SyreToClientService
         static ServiceSettings()
         {
             ConfigFileName = Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "tech_config.xml");
-            bool isTechnicalErr = true;
+            bool isLoaded = true;
             if (File.Exists(ConfigFileName))
             {
                 try
@@ -33,14 +33,14 @@ namespace SyreToClientService
                 }
                 catch
                 {
-                    isTechnicalErr = false;
+                    isLoaded = false;
                 }
             }
             else
             {
-                isTechnicalErr = false;
+                isLoaded = false;
             }
-            if (isTechnicalErr)
+            if (isLoaded)
                 return;
             MainSetting = new XElement("config");
             MainSetting.Add(new XElement("OdataUrl", "http://203.0.113.10:1919/odata"));
