@@ -26,25 +26,25 @@ namespace SyreToClientService
 
             public static byte[] ConvertBytes(byte[] inputFileBytes, CompressionMode mode = CompressionMode.Decompress)
             {
-                using (var compressedFileStream = new MemoryStream(inputFileBytes))
+                using (var inputStream = new MemoryStream(inputFileBytes))
                 {
-                    using (var outputFileStream = new MemoryStream())
+                    using (var outputStream = new MemoryStream())
                     {
                         if (mode == CompressionMode.Compress)
                         {
-                            using (var compressionStream = new GZipStream(outputFileStream, CompressionMode.Compress))
+                            using (var compressionStream = new GZipStream(outputStream, CompressionMode.Compress))
                             {
-                                compressedFileStream.CopyTo(compressionStream);
+                                inputStream.CopyTo(compressionStream);
                             }
                         }
                         if (mode == CompressionMode.Decompress)
                         {
-                            using (var decompressionStream = new GZipStream(compressedFileStream, CompressionMode.Decompress))
+                            using (var decompressionStream = new GZipStream(inputStream, CompressionMode.Decompress))
                             {
-                                decompressionStream.CopyTo(outputFileStream);
+                                decompressionStream.CopyTo(outputStream);
                             }
                         }
-                        return outputFileStream.ToArray();
+                        return outputStream.ToArray();
                     }
                 }
             }
