@@ -3,10 +3,6 @@ using System.Collections.Generic;
 
 namespace RalleTra
 {
-    /// <summary>
-    /// MissedCallStatus holds raw numbers that must match CallStatus 27, 28, 32, 34 and 35, so
-    /// renumbering that enum silently changes this list.
-    /// </summary>
     public class Const
     {
         public const string TimeIntervalCol = "grid_interval_";
@@ -20,13 +16,12 @@ namespace RalleTra
         //все статусы отказов
         public static readonly List<int> MissedCallStatus = new List<int>()
         {
-            27, 28, 34, 35,32
+            (int)GlobalEnums.CallStatus.OperStatusAbsent,
+            (int)GlobalEnums.CallStatus.OperDropCall,
+            (int)GlobalEnums.CallStatus.OperNotAnswer,
+            (int)GlobalEnums.CallStatus.AbonDropCallInQueue,
+            (int)GlobalEnums.CallStatus.AbonDropCallOnWaitingOperator
         };
-        //27 - OperStatusAbsent
-        //28 - OperDropCall
-        //32 - AbonDropCallOnWaitingOperator
-        //34 - OperNotAnswer
-        //35 - AbonDropCallInQueue
 
     }
 }
