@@ -7,6 +7,7 @@ using System.ServiceProcess;
 using System.Threading;
 using System.Threading.Tasks;
 using Microsoft.Win32;
+using RalleTra;
 
 namespace SyreToClientService
 {
@@ -86,9 +87,9 @@ namespace SyreToClientService
 
         private void SystemEvents_SessionEnded(object sender, SessionEndedEventArgs e)
         {
-            short eventType = -2;
+            short eventType = (short)GlobalEnums.WorkStationEvenType.ShutDown;
             if (e.Reason == SessionEndReasons.Logoff)
-                eventType = 6;
+                eventType = (short)GlobalEnums.WorkStationEvenType.SessionLogoff;
             _statusCaller.SendWorkStationEvent(System.Windows.Forms.SystemInformation.ComputerName, _userName, eventType);
         }
 
@@ -118,7 +119,7 @@ namespace SyreToClientService
                 send = false;
 
             if (send)
-                _statusCaller.SendWorkStationEvent(System.Windows.Forms.SystemInformation.ComputerName, Environment.UserName, -1);
+                _statusCaller.SendWorkStationEvent(System.Windows.Forms.SystemInformation.ComputerName, Environment.UserName, (short)GlobalEnums.WorkStationEvenType.ServiceStart);
 
             new WebServer();
             
@@ -138,7 +139,7 @@ namespace SyreToClientService
                 return;
 
             try { RequestAdditionalTime(50000); } catch (NotImplementedException) { }
-            _statusCaller.SendWorkStationEvent(System.Windows.Forms.SystemInformation.ComputerName, Environment.UserName, -2);
+            _statusCaller.SendWorkStationEvent(System.Windows.Forms.SystemInformation.ComputerName, Environment.UserName, (short)GlobalEnums.WorkStationEvenType.ShutDown);
         }
 
 
