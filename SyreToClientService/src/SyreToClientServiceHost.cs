@@ -29,11 +29,7 @@ namespace SyreToClientService
                 if (resourceStream == null)
                     return null;
 
-                var data = new byte[resourceStream.Length];
-                resourceStream.Read(data, 0, data.Length);
-
-                data = GetAssemblyByName(assemblyName);
-                return Assembly.Load(data);
+                return Assembly.Load(GetAssemblyByName(assemblyName));
             };
 
             ServiceName = "SyreToClientService";
@@ -100,9 +96,7 @@ namespace SyreToClientService
                 return null;
             var sharedAssemblyBuffer = new byte[sharedAssemblyStream.Length];
             sharedAssemblyStream.Read(sharedAssemblyBuffer, 0, sharedAssemblyBuffer.Length);
-            sharedAssemblyBuffer = Compress.Compressor.ConvertBytes(sharedAssemblyBuffer, CompressionMode.Decompress);
-
-            return sharedAssemblyBuffer;
+            return Compress.Compressor.ConvertBytes(sharedAssemblyBuffer, CompressionMode.Decompress);
         }
 
         public static void Main()
