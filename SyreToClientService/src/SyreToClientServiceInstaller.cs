@@ -13,13 +13,13 @@ namespace SyreToClientService
             {
                 Account = ServiceAccount.LocalSystem
             };
-            var serviceAdmin = new ServiceInstaller
+            var serviceInstaller = new ServiceInstaller
             {
                 Description = "Клиентская служба SyreTo",
                 ServiceName = "SC_CS",
                 StartType = ServiceStartMode.Automatic
             };
-            Installers.Add(serviceAdmin);
+            Installers.Add(serviceInstaller);
             Installers.Add(process);
         }
     }
