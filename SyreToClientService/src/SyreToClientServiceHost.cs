@@ -25,11 +25,11 @@ namespace SyreToClientService
             {
                 var assemblyName = "SyreToClientService.lib_merge." + new AssemblyName(args.Name).Name + ".dll.compressed";
 
-                Stream resourceStream = Assembly.GetExecutingAssembly().GetManifestResourceStream(assemblyName);
-                if (resourceStream == null)
+                var data = GetAssemblyByName(assemblyName);
+                if (data == null)
                     return null;
 
-                return Assembly.Load(GetAssemblyByName(assemblyName));
+                return Assembly.Load(data);
             };
 
             ServiceName = "SyreToClientService";
